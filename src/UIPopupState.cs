@@ -1,0 +1,8 @@
+/// <summary>
+/// The button that closed a UIPopup.
+/// </summary>
+public enum UIPopupState
+{
+	OK,
+	CANCEL
+}
