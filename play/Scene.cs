@@ -51,8 +51,8 @@ public static class Scene
 		ui.rectGroupInput = new Rect(480, 20, 460, 600);
 		ui.rectPlayBtn = new Rect(140, 40, 220, 140);
 		ui.rectCoopLogo = new Rect[] { new Rect(20, 580, 200, 50) };
-		ui.rectScoreNum = new Rect(360, 20, 30, 40);
-		ui.rectGetAp = new Rect(150, 20, 200, 60);
+		ui.rectScoreNum = new Rect(400, 575, 30, 40);
+		ui.rectGetAp = new Rect(150, 560, 200, 60);
 		ui.rectTutoTexts = new Rect(200, 80, 560, 120);
 		ui.rectFullEffect = new Rect(20, 20, 106, 290);
 		// The exit prompt stays left of the menu board, so no button lies under it.
