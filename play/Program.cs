@@ -111,15 +111,17 @@ public static class Program
 		DataManager data = DataManager.Instance;
 		StringBuilder line = new StringBuilder();
 		line.AppendFormat(CultureInfo.InvariantCulture,
-			"ui={0} game={1} punch={2} tutorial={3} lives={4} distance={5:0} score={6} ap={7} wallet={8} gauge={9}/{10} angry={11} aim={12:0} sound={13}",
+			"ui={0} game={1} punch={2} tutorial={3} lives={4} distance={5:0} score={6} ap={7} wallet={8} gauge={9}/{10} angry={11} aim={12:0} sound={13} fade={14:0.00}",
 			((AngryBabaUI)Object.FindObjectOfType(typeof(AngryBabaUI))).currState, game.m_gameState,
 			PunchManager.Instance.m_collisionState, TutorialManager.Instance.m_tutorialState, game.m_lifeNumber, game.m_distance,
 			game.m_totalScore, game.m_totalAngryPoint, data.AngryPoint, game.m_curAngryGuage, game.m_maxAngryGuage,
-			game.m_isAngryBABA, BabaManager.Instance.GetComponent<AngleCalcu>().m_angle, SoundManager.Instance.bSoundOn);
+			game.m_isAngryBABA, BabaManager.Instance.GetComponent<AngleCalcu>().m_angle, SoundManager.Instance.bSoundOn,
+			CameraFade.alpha);
 
+		// The music that is heard: a muted BGM (sound off) is not listed.
 		foreach (AudioSource source in SoundManager.Instance.GetComponents<AudioSource>())
 		{
-			if (source.isPlaying && source.loop)
+			if (source.isPlaying && source.loop && !source.mute)
 			{
 				line.Append(" music=" + source.clip.name);
 			}

@@ -37,7 +37,9 @@ public static class Scene
 		Font font3g = new Font { name = "3g" }, font4g = new Font { name = "4g" };
 
 		AngryBabaUI ui = Obj("angryBabaUI", 0, 0, 0).AddComponent<AngryBabaUI>();
-		Name(ui.Logo, "logo"); Name(ui.Intro, "intro");
+		Name(ui.Logo, "logo");
+		// The intro style shows the logo until DrawIntro switches it to the pages.
+		Name(ui.Intro, "intro").normal.background = Tex("introLogo");
 		ui.menuStyles = Styles("menuBoard", "play", "tutorial", "store", "quest", "stats", "sound");
 		Name(ui.pauseBtnIcon, "pause");
 		Name(ui.FFBtnStyle, "fastForward").normal.background = (Texture2D)Resources.Load("UI/Textures/Play/x2Normal");
@@ -116,8 +118,9 @@ public static class Scene
 		store.rectItemComment = new Rect(280, 200, 170, 180);
 		store.rectSkillComment = new Rect(200, 170, 500, 60);
 		store.rectSkillCost = new Rect(720, 170, 130, 60);
-		store.windowRect = new Rect(0, 0, 500, 300);
-		store.windowBtns = new Rect(0, 0, 160, 60);
+		// Popups are centred; a popup's centred button stays clear of the side buttons of the one it replaces that frame.
+		store.windowRect = new Rect(0, 0, 600, 300);
+		store.windowBtns = new Rect(0, 0, 140, 60);
 		Name(store.storeBack, "storeBack"); Name(store.storeTitle, "storeTitle");
 		Name(store.skillBtnStyle, "skillTab"); Name(store.itemBtnStyle, "itemTab");
 		Name(store.skinBtnStyle, "skinTab"); Name(store.buyApBtnStyle, "apTab"); Name(store.closeBtnStyle, "close");
