@@ -135,9 +135,10 @@ public static class Program
 		{
 			Target(line, "meteor", camera, meteo.transform.position);
 		}
+		// The back camera picks villains only.
 		foreach (AngryPoint gem in Object.FindObjectsOfType(typeof(AngryPoint)))
 		{
-			if (gem.m_isLive)
+			if (gem.m_isLive && camera == Camera.main)
 			{
 				Target(line, "gem", camera, gem.transform.position);
 			}
@@ -151,7 +152,7 @@ public static class Program
 		}
 		foreach (Item item in Object.FindObjectsOfType(typeof(Item)))
 		{
-			if (item.m_isLive)
+			if (item.m_isLive && camera == Camera.main)
 			{
 				Target(line, item.tag, camera, item.transform.position);
 			}

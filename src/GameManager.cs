@@ -122,6 +122,16 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
+	void LateUpdate()
+	{
+		// No rage points before the punch: a turn that starts right after a cut-off flight (time machine,
+		// restart) finds DistanceHud still on that flight's digit, and it counts one.
+		if (PunchManager.Instance.m_collisionState == PunchManager.ECollisionState.eReady)
+		{
+			m_curAngryPoint = 0;
+		}
+	}
+
 	//----------------------------------------------------------------------//
 	// 멤버 함수															//
 	//----------------------------------------------------------------------//
@@ -139,6 +149,8 @@ public class GameManager : MonoBehaviour
 		Initalize();
 		m_gameState = EGameState.Tutorial;
 		Time.timeScale = 1.0f;
+		// Tutorial punches fly at the force AngryPointBoxManager lays its boxes out for.
+		m_punchForce = 100.0f;
 		TutorialManager.Instance.Begin();
 	}
 

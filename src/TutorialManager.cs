@@ -154,24 +154,26 @@ public class TutorialManager : MonoBehaviour
 		m_tutorialState = a_state;
 		ChangeState();
 
-		// A lesson starts with BABA free to aim.
+		// A lesson starts with BABA free to aim, the last flight's meteor gone and the cameras back on BABA.
 		if (a_state == ETutorialState.TouchStay1 || a_state == ETutorialState.TouchStay2 || a_state == ETutorialState.TouchStay3)
 		{
+			FallingObjectManager.Instance.ClearMeteo();
 			PunchManager.Instance.m_collisionState = PunchManager.ECollisionState.eReady;
 		}
 	}
 
+	// A punch that hits as the meteor comes in reach lands before Update shows "Release!", so it counts too.
 	public void Hit()
 	{
-		if (m_tutorialState == ETutorialState.NotTouch1)
+		if (m_tutorialState == ETutorialState.TouchStay1 || m_tutorialState == ETutorialState.NotTouch1)
 		{
 			SetState(ETutorialState.Success1);
 		}
-		else if (m_tutorialState == ETutorialState.NotTouch2)
+		else if (m_tutorialState == ETutorialState.MoveTouch2 || m_tutorialState == ETutorialState.NotTouch2)
 		{
 			SetState(ETutorialState.Success2);
 		}
-		else if (m_tutorialState == ETutorialState.NotTouch3)
+		else if (m_tutorialState == ETutorialState.TouchStay3 || m_tutorialState == ETutorialState.NotTouch3)
 		{
 			SetState(ETutorialState.ApTouch3);
 		}
