@@ -7,7 +7,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color { get; set; } = Color.white;
-		public Texture mainTexture { get; set; }
 		public Vector2 mainTextureOffset { get; set; }
 		public Vector2 mainTextureScale { get; set; } = Vector2.one;
 
@@ -69,7 +68,6 @@ namespace UnityEngine
 		}
 
 		public bool isPlaying => states.Exists(s => s.playing);
-		public bool IsPlaying(string name) => this[name]?.playing == true;
 
 		public bool Play() => states.Count > 0 && Play(states[0].name);
 

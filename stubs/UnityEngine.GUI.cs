@@ -31,7 +31,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Texture2D background { get; set; }
-		public Color textColor { get; set; }
 	}
 
 	public class GUIStyle
@@ -39,9 +38,7 @@ namespace UnityEngine
 		public string name { get; set; } = "";
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
 		public GUIStyleState active { get; set; } = new GUIStyleState();
-		public GUIStyleState hover { get; set; } = new GUIStyleState();
 		public Font font { get; set; }
-		public int fontSize { get; set; }
 		public RectOffset overflow { get; set; } = new RectOffset();
 	}
 

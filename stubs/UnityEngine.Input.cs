@@ -9,7 +9,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
@@ -30,9 +29,8 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) => button == 0 && held && !wasHeld;
 		public static bool GetMouseButtonUp(int button) => button == 0 && !held && wasHeld;
 
-		// A key set by SetKeyUp is a whole tap within the frame: down and up.
+		// A key set by SetKeyUp is released in that frame.
 		public static bool GetKeyUp(KeyCode key) => keys.Contains(key);
-		public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
 
 		public static int touchCount => touch.HasValue ? 1 : 0;
 		public static Touch GetTouch(int index) => touch.Value;

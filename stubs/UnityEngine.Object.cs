@@ -105,7 +105,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody => go.rigidbody;
 		public Camera camera => go.camera;
 		public Collider collider => go.collider;
-		public AudioSource audio => go.audio;
 
 		public T GetComponent<T>() where T : Component => go.GetComponent<T>();
 		public T[] GetComponents<T>() where T : Component => go.GetComponents<T>();
@@ -217,7 +216,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Camera camera => GetComponent<Camera>();
 		public Collider collider => GetComponent<Collider>();
-		public AudioSource audio => GetComponent<AudioSource>();
 
 		public static GameObject Find(string name)
 		{
@@ -279,7 +277,6 @@ namespace UnityEngine
 		}
 
 		public int childCount => children.Count;
-		public Transform GetChild(int index) => children[index];
 
 		// Walks a "a/b/c" path by child names, inactive children included.
 		public Transform Find(string name)

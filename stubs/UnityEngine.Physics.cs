@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity { get; set; }
 		public bool useGravity { get; set; } = true;
-		public bool isKinematic { get; set; }
 	}
 
 	public class Collider : Component
@@ -117,7 +116,7 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			foreach (var go in Engine.objects.ToArray())
-				if (go.activeInHierarchy && go.rigidbody is Rigidbody rb && !rb.isKinematic)
+				if (go.activeInHierarchy && go.rigidbody is Rigidbody rb)
 				{
 					if (rb.useGravity) rb.velocity += gravity * dt;
 					go.transform.position += rb.velocity * dt;

@@ -76,12 +76,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) => Set(key, value ?? "");
 		public static bool HasKey(string key) => prefs.ContainsKey(key);
 
-		public static void DeleteKey(string key)
-		{
-			prefs.Remove(key);
-			Save();
-		}
-
 		public static void DeleteAll()
 		{
 			prefs.Clear();
