@@ -29,17 +29,6 @@ public class StartTests
 	}
 
 	[Fact]
-	public void IntroSkipLeadsToTheMainMenuWithTheOpeningMusic()
-	{
-		using (Session session = new Session())
-		{
-			session.ToMainMenu();
-			Assert.NotNull(session.Find("play"));
-			Assert.Contains("music=opening", session.Show());
-		}
-	}
-
-	[Fact]
 	public void IntroShowsTheLogoAndThreePagesWithFadesThenTheMainMenu()
 	{
 		using (Session s = new Session())
@@ -76,6 +65,7 @@ public class StartTests
 			Assert.DoesNotContain("music=", s.Show());
 			s.Run("wait 0.6");
 			Assert.Equal(Menu, s.UI.currState);
+			Assert.Contains("music=opening", s.Show());
 		}
 	}
 
