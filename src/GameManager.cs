@@ -109,7 +109,8 @@ public class GameManager : MonoBehaviour
 	// 상속받는 함수															//
 	//----------------------------------------------------------------------//
 
-	void Update()
+	// In LateUpdate, so that every part has seen a frame without a meteor (NORMAL) before a turn starts.
+	void LateUpdate()
 	{
 		// The next meteor falls after a short pause between turns.
 		if (m_gameState == EGameState.Start && m_turnWait > 0.0f)
@@ -122,16 +123,6 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	void LateUpdate()
-	{
-		// No rage points before the punch: a turn that starts right after a cut-off flight (time machine,
-		// restart) finds DistanceHud still on that flight's digit, and it counts one.
-		if (PunchManager.Instance.m_collisionState == PunchManager.ECollisionState.eReady)
-		{
-			m_curAngryPoint = 0;
-		}
-	}
-
 	//----------------------------------------------------------------------//
 	// 멤버 함수															//
 	//----------------------------------------------------------------------//
@@ -141,7 +132,8 @@ public class GameManager : MonoBehaviour
 		Initalize();
 		m_gameState = EGameState.Start;
 		Time.timeScale = 1.0f;
-		NextTurn();
+		// The first meteor falls at the end of the next frame.
+		m_turnWait = float.Epsilon;
 	}
 
 	public void Tutorial()
@@ -154,15 +146,22 @@ public class GameManager : MonoBehaviour
 		TutorialManager.Instance.Begin();
 	}
 
+	// An ended game stays ended under the pause menu, so that resuming leads to the game-over menu.
 	public void Pause()
 	{
-		m_gameState = EGameState.Paues;
+		if (m_gameState != EGameState.End)
+		{
+			m_gameState = EGameState.Paues;
+		}
 		Time.timeScale = 0.0f;
 	}
 
 	public void Resume()
 	{
-		m_gameState = EGameState.Start;
+		if (m_gameState != EGameState.End)
+		{
+			m_gameState = EGameState.Start;
+		}
 		Time.timeScale = m_isFastForward ? 2.0f : 1.0f;
 	}
 
@@ -333,6 +332,12 @@ public class GameManager : MonoBehaviour
 		{
 			AngryPointBoxManager.Instance.StopVelocityAnimation();
 		}
+		// Nothing of a cut-off flight is left to catch.
+		foreach (AngryPoint gem in FindObjectsOfType(typeof(AngryPoint)))
+		{
+			gem.m_isLive = false;
+			gem.renderer.enabled = false;
+		}
 	}
 
 	// Undoes the flight: the run's values as the turn began, and the same meteor falls again.
@@ -351,8 +356,8 @@ public class GameManager : MonoBehaviour
 			m_curAngryGuage = m_turnAngryGuage;
 			m_isAngryBABA = m_turnAngry;
 
-			AngryPointBoxManager.Instance.StopVelocityAnimation();
-			NextTurn();
+			ClearField();
+			m_turnWait = float.Epsilon;
 		}
 	}
 

@@ -12,6 +12,7 @@ public class RunTests
 		Session s = new Session(prefs.Concat(new[] { "gamePlayCount=1" }).ToArray());
 		s.ToMainMenu();
 		s.Click("play");
+		s.Run("wait 0.02");
 		return s;
 	}
 
@@ -123,7 +124,14 @@ public class RunTests
 			Assert.Equal(7, Game.m_lifeNumber);
 			Assert.Equal(0, Game.m_totalDistance);
 			Game.m_lifeNumber = 1;
-			s.Run("wait 8");
+			// A pause that lands on the last miss still leads to the game-over menu.
+			s.Run("wait 1");
+			Assert.True(Until(s, () => Meteo.transform.position.y < 2, 8));
+			s.Click("pause");
+			s.Run("wait 1");
+			Assert.Equal(GameManager.EGameState.End, Game.m_gameState);
+			ClickBg(s, "resumeNormal");
+			s.Run("wait 3");
 			Assert.Equal(AngryBabaUI.UIState.GAMEOVER, s.UI.currState);
 			s.Click("goMain");
 			s.Run("wait 2");
@@ -243,14 +251,21 @@ public class RunTests
 			Game.m_lifeNumber = 3;
 			s.Run("wait 1", "key Escape", "wait 1");
 			ClickBg(s, "restartNormal");
+			s.Run("wait 0.02");
 			Assert.Equal(7, Game.m_lifeNumber);
 			Assert.Equal(40, Meteo.transform.position.y, 0);
-			s.Run("wait 1", "key Escape", "wait 1");
+			s.Run("press 300 400", "wait 4", "release", "wait 0.6");
+			Match gem = Regex.Match(s.Show(), " gem=(\\d+),(\\d+)");
+			Assert.True(gem.Success);
+			s.Run("key Escape", "wait 1");
 			ClickBg(s, "goMainNormal");
 			s.Run("wait 2");
 			Assert.Equal(AngryBabaUI.UIState.MAINMENU, s.UI.currState);
 			Assert.Equal(GameManager.EGameState.None, Game.m_gameState);
 			Assert.Equal(1, Time.timeScale);
+			Assert.DoesNotContain(" gem=", s.Show());
+			s.Run("click " + gem.Groups[1] + " " + gem.Groups[2]);
+			Assert.Equal(0, Data.AngryPoint);
 		}
 	}
 
@@ -274,10 +289,12 @@ public class RunTests
 			Assert.Equal(1, Data.AngryPoint);
 			ClickBg(s, "timeMachine_O");
 			Assert.Equal(0, Data.TimeMachine);
-			s.Run("wait 0.5");
+			s.Run("wait 0.05");
+			Assert.Equal(PunchManager.ECollisionState.eReady, State);
+			Assert.False(GameObject.Find("DistanceHud").animation.isPlaying);
+			Assert.Equal(0, Game.m_curAngryPoint);
 			Assert.Equal(0, Data.AngryPoint);
 			Assert.Equal(0, Game.m_totalAngryPoint);
-			Assert.True(Until(s, () => State == PunchManager.ECollisionState.eReady, 2));
 			s.Run("press 300 400", "wait 4", "release");
 			Land(s);
 			Assert.Equal(Game.m_distance, Game.sumDistance.Value);

@@ -162,7 +162,7 @@ public class TutorialQuestTests
 		{
 			s.ToMainMenu();
 			s.Click("play");
-			s.Run("press 300 400", "wait 4", "release", "wait 1");
+			s.Run("wait 0.02", "press 300 400", "wait 4", "release", "wait 1");
 			Assert.Equal("Fly 500m in one flight.", s.Find("nearQuest").text);
 			Until(s, () => PunchManager.Instance.m_collisionState != PunchManager.ECollisionState.eFly);
 			s.Run("wait 1.5");
