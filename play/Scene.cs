@@ -19,12 +19,10 @@ public static class Scene
 		GameObject mainCamera = Obj("Main Camera", 15, 18, -10);
 		mainCamera.tag = "MainCamera";
 		Camera camera = mainCamera.AddComponent<Camera>();
-		camera.orthographic = true;
 		camera.orthographicSize = 20;
 		mainCamera.AddComponent<CameraFade>().fadeTexture = Tex("fade");
 		GameObject backCamera = Obj("Back Camera", 15, 38, -10);
 		camera = backCamera.AddComponent<Camera>();
-		camera.orthographic = true;
 		camera.orthographicSize = 40;
 
 		BuildMenus();
@@ -284,7 +282,6 @@ public static class Scene
 	static void Box(GameObject obj, Vector3 center, Vector3 size)
 	{
 		BoxCollider box = obj.AddComponent<BoxCollider>();
-		box.isTrigger = true;
 		box.center = center;
 		box.size = size;
 	}

@@ -25,7 +25,7 @@ public class SoundManager : MonoBehaviour
 		Opening
 	};
 
-	// Set by the scene: index = (int)EBGM and (int)EEffect; a missing clip plays nothing
+	// Set by the scene: index = (int)EBGM and (int)EEffect
 	public AudioClip[] m_bgmClips;
 	public AudioClip[] m_effectClips;
 
@@ -77,32 +77,20 @@ public class SoundManager : MonoBehaviour
 		}
 	}
 
-	AudioClip GetClip(AudioClip[] clips, int index)
-	{
-		if (clips == null || index >= clips.Length)
-			return null;
-		return clips[index];
-	}
-
 	public void PlayEffect(EEffect effect)
 	{
-		AudioClip clip = GetClip(m_effectClips, (int)effect);
-		if (!bSoundOn || clip == null)
+		if (!bSoundOn)
 			return;
 
 		if (m_effectSource == null)
 			m_effectSource = gameObject.AddComponent<AudioSource>();
-		m_effectSource.PlayOneShot(clip);
+		m_effectSource.PlayOneShot(m_effectClips[(int)effect]);
 	}
 
 	public void PlayBGM(EBGM bgm)
 	{
-		AudioClip clip = GetClip(m_bgmClips, (int)bgm);
-		if (clip == null)
-			return;
-
 		AudioSource source = BGMSources[(int)bgm];
-		source.clip = clip;
+		source.clip = m_bgmClips[(int)bgm];
 		source.mute = !bSoundOn;
 		source.Play();
 	}

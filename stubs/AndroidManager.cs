@@ -1,7 +1,5 @@
 // Stand-in for the Android plugin: Google Play billing, store rating and Facebook.
 using System;
-using System.Globalization;
-using System.IO;
 using UnityEngine;
 
 public class AndroidManager : MonoBehaviour
@@ -73,20 +71,10 @@ public class AndroidManager : MonoBehaviour
 		m_facebookScore = Math.Max(m_facebookScore, (int)score);
 	}
 
-	// "name,score," for the user, then for each friend line "name,score" of the file named by FACEBOOK_FRIENDS_FILE
+	// "name,score," for the user
 	public string GetScoreFacebook()
 	{
-		string scores = "Me," + m_facebookScore + ",";
-		string path = Environment.GetEnvironmentVariable("FACEBOOK_FRIENDS_FILE");
-		if (string.IsNullOrEmpty(path))
-			return scores;
-		foreach (string line in File.ReadAllLines(path))
-		{
-			string[] parts = line.Split(',');
-			if (parts.Length == 2)
-				scores += parts[0].Trim() + "," + (int)float.Parse(parts[1], CultureInfo.InvariantCulture) + ",";
-		}
-		return scores;
+		return "Me," + m_facebookScore + ",";
 	}
 
 	public void FacebookFeedCurrent(string distance)

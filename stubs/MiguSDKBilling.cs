@@ -5,9 +5,6 @@ public class MiguSDKBilling : MonoBehaviour
 {
 	private static MiguSDKBilling _instance;
 
-	// The device's music setting
-	public bool musicEnabled = true;
-
 	public static MiguSDKBilling instance
 	{
 		get
@@ -22,9 +19,10 @@ public class MiguSDKBilling : MonoBehaviour
 		}
 	}
 
+	// The device's music setting is on.
 	public bool IsMusicEnabled()
 	{
-		return musicEnabled;
+		return true;
 	}
 
 	public void Share_Screenshot()

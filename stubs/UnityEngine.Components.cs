@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal override void Cloned(Dictionary<Object, Object> map) => material = material?.Copy();
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
+	public enum WrapMode { Once = 1, Loop = 2 }
 
 	public sealed class AnimationState
 	{

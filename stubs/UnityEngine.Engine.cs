@@ -205,7 +205,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float timeScale { get; set; } = 1;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float time => (float)now;
 		public static int frameCount { get; private set; }
 
 		internal static void Begin(float dt)

@@ -3,19 +3,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Texture : Object
-	{
-		public int width { get; internal set; }
-		public int height { get; internal set; }
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-		}
+		public Texture2D(int width, int height) { }
 	}
 
 	public class Font : Object { }
@@ -57,7 +49,6 @@ namespace UnityEngine
 			public string kind, text, style, background;
 			public Rect rect;
 			public Rect uv; // texture coordinates of a "Texture" record (0,0,1,1 for DrawTexture)
-			public override string ToString() => kind + " " + rect + " \"" + text + "\" " + style + " " + background;
 		}
 
 		public static List<Record> records = new List<Record>();

@@ -25,7 +25,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public override bool Equals(object o) => ReferenceEquals(this, o);
 		public override int GetHashCode() => base.GetHashCode();
-		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		// Deferred to the end of the frame.
 		public static void Destroy(Object obj)
@@ -99,12 +98,10 @@ namespace UnityEngine
 
 		public GameObject gameObject => go;
 		public Transform transform => go.transform;
-		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public string tag => go.tag;
 		public Renderer renderer => go.renderer;
 		public Animation animation => go.animation;
 		public Rigidbody rigidbody => go.rigidbody;
-		public Camera camera => go.camera;
-		public Collider collider => go.collider;
 
 		public T GetComponent<T>() where T : Component => go.GetComponent<T>();
 		public T[] GetComponents<T>() where T : Component => go.GetComponents<T>();
@@ -179,7 +176,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool active { get { return activeInHierarchy; } set { m_active = value; } }
+		public bool active => activeInHierarchy;
 		public void SetActive(bool value) => m_active = value;
 
 		public T AddComponent<T>() where T : Component
@@ -215,7 +212,6 @@ namespace UnityEngine
 		public Animation animation => GetComponent<Animation>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Camera camera => GetComponent<Camera>();
-		public Collider collider => GetComponent<Collider>();
 
 		public static GameObject Find(string name)
 		{
@@ -250,11 +246,7 @@ namespace UnityEngine
 			set { localEulerAngles = m_parent is null ? value : value - m_parent.eulerAngles; }
 		}
 
-		public Quaternion rotation
-		{
-			get { return new Quaternion { eulerAngles = eulerAngles }; }
-			set { eulerAngles = value.eulerAngles; }
-		}
+		public Quaternion rotation => new Quaternion { eulerAngles = eulerAngles };
 
 		// Keeps the world position and angles.
 		public Transform parent

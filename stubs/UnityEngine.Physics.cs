@@ -12,7 +12,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool isTrigger { get; set; }
 	}
 
 	public class BoxCollider : Collider
@@ -45,15 +44,13 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
 	{
 		internal static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+		public static Vector3 gravity { get; } = new Vector3(0, -9.81f, 0);
 
 		static float Axis(Vector3 v, int k) => k == 0 ? v.x : k == 1 ? v.y : v.z;
 
@@ -91,7 +88,7 @@ namespace UnityEngine
 				if (near <= far && near < best)
 				{
 					best = near;
-					hitInfo = new RaycastHit { collider = b, distance = near, point = ray.origin + ray.direction * near };
+					hitInfo = new RaycastHit { collider = b };
 				}
 			}
 			return !(hitInfo.collider is null);
@@ -146,7 +143,6 @@ namespace UnityEngine
 	// Orthographic only: orthographicSize is half the view height in world units, centred on the camera, looking along +z.
 	public class Camera : Behaviour
 	{
-		public bool orthographic { get; set; } = true; // stored; every camera is orthographic here
 		public float orthographicSize { get; set; } = 5;
 
 		public static Camera main

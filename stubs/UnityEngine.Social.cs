@@ -14,14 +14,13 @@ namespace UnityEngine.SocialPlatforms
 	public interface ILocalUser : IUserProfile
 	{
 		void Authenticate(Action<bool> callback);
-		bool authenticated { get; }
 		bool underage { get; }
 	}
 
 	public interface IAchievement
 	{
-		string id { get; set; }
-		double percentCompleted { get; set; }
+		string id { get; }
+		double percentCompleted { get; }
 		bool completed { get; }
 		DateTime lastReportedDate { get; }
 	}
@@ -36,13 +35,8 @@ namespace UnityEngine
 			public string userName => "Player";
 			public string id => "local";
 			public bool underage => false;
-			public bool authenticated { get; private set; }
 
-			public void Authenticate(Action<bool> callback)
-			{
-				authenticated = true;
-				callback(true);
-			}
+			public void Authenticate(Action<bool> callback) => callback(true);
 		}
 
 		sealed class Achievement : IAchievement

@@ -8,7 +8,6 @@ public class WWWRankManager : MonoBehaviour
 	private static WWWRankManager _instance;
 
 	private Dictionary<string, int[]> m_best = new Dictionary<string, int[]>();	// id -> { sumDistance, highDistance }
-	private bool m_failForTest;
 
 	public static WWWRankManager Instance
 	{
@@ -24,20 +23,9 @@ public class WWWRankManager : MonoBehaviour
 		}
 	}
 
-	// Test only: the server answers false
-	public void SetFailForTest(bool fail)
-	{
-		m_failForTest = fail;
-	}
-
 	public void UpdateScoreWrap(string id, int sumDistance, int highDistance, Action<bool> callback)
 	{
-		Debug.Log("WWWRankManager.UpdateScoreWrap(" + id + ", " + sumDistance + ", " + highDistance + ")" + (m_failForTest ? ": failed" : ""));
-		if (m_failForTest)
-		{
-			callback(false);
-			return;
-		}
+		Debug.Log("WWWRankManager.UpdateScoreWrap(" + id + ", " + sumDistance + ", " + highDistance + ")");
 		int[] best;
 		if (!m_best.TryGetValue(id, out best))
 			m_best[id] = best = new int[2];

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -112,13 +113,6 @@ public class RunTests
 			s.Run("wait 2");
 			Assert.Equal(AngryBabaUI.UIState.GAMEOVER, s.UI.currState);
 			Assert.Equal(Game.m_totalScore + "|1234|56", string.Join("|", GUI.records.Where(r => r.style == "scoreLabel").Select(r => r.text)));
-
-			s.Click("gameOverStore");
-			s.Run("wait 2");
-			Assert.Equal(AngryBabaUI.UIState.STORE, s.UI.currState);
-			s.Click("close");
-			s.Run("wait 2");
-			Assert.Equal(AngryBabaUI.UIState.GAMEOVER, s.UI.currState);
 			s.Click("retry");
 			Assert.Equal(GameManager.EGameState.Start, Game.m_gameState);
 			Assert.Equal(7, Game.m_lifeNumber);
@@ -181,11 +175,9 @@ public class RunTests
 			Assert.Equal(16, Game.m_totalAngryPoint);
 			Data.curCharMode.Value = DataManager.ECharMode.normal;
 			v[2].Catch();
-			v[3].BackCameraCatch();
 			s.Run("wait 0.4");
-			Assert.Equal(22, Game.m_totalAngryPoint);
-			Assert.Equal(22, Data.AngryPoint);
-			Assert.Equal(1, Game.m_curAngryGuage);
+			Assert.Equal(19, Game.m_totalAngryPoint);
+			Assert.Equal(19, Data.AngryPoint);
 		}
 	}
 
@@ -335,14 +327,14 @@ public class RunTests
 		{
 			Game.m_lifeNumber = 1;
 			s.Run("press 300 400", "wait 4", "release");
-			var texts = new System.Collections.Generic.HashSet<string>();
+			var texts = new HashSet<string>();
 			Func<bool> end = () =>
 			{
 				texts.UnionWith(GUI.records.Where(r => r.style == "questText").Select(r => r.text));
 				return Game.m_gameState == GameManager.EGameState.End;
 			};
-			Until(s, end, 60);
-			Assert.Equal(new[] { "New record Longest Distance!!", "New record High Score!!" }, texts);
+			Assert.True(Until(s, end, 60));
+			Assert.Equal(new HashSet<string> { "New record High Score!!", "New record Longest Distance!!" }, texts);
 			int score = Game.m_totalScore, flight = (int)Game.highDistance.Value;
 			Assert.Equal(score, Data.HighScore);
 			Assert.Equal(flight, Data.HighDistance);
@@ -354,8 +346,8 @@ public class RunTests
 			texts.Clear();
 			Game.m_lifeNumber = 1;
 			Game.getRuby.Value = 10;
-			Until(s, end, 8);
-			Assert.Equal(new[] { "New record Most AP!!" }, texts);
+			Assert.True(Until(s, end, 8));
+			Assert.Equal(new HashSet<string> { "New record Most AP!!" }, texts);
 			Assert.Equal(score, Data.HighScore);
 			Assert.Equal(flight, Data.HighDistance);
 

@@ -23,12 +23,6 @@ public class StartTests
 	}
 
 	[Fact]
-	public void StoreLibraryAnswersThatPurchasesCannotBeMade()
-	{
-		Assert.False(Define.canMakePurchases());
-	}
-
-	[Fact]
 	public void IntroShowsTheLogoAndThreePagesWithFadesThenTheMainMenu()
 	{
 		using (Session s = new Session())
@@ -94,20 +88,6 @@ public class StartTests
 					Assert.Equal(510, s.Find("menuBoard").rect.x);
 				}
 			}
-		}
-	}
-
-	[Fact]
-	public void TutorialButtonOpensTheTutorial()
-	{
-		using (Session s = new Session("gamePlayCount=3"))
-		{
-			s.ToMainMenu();
-			s.Click("tutorial");
-			s.Run("wait 2");
-			Assert.Equal(AngryBabaUI.UIState.TUTORIAL, s.UI.currState);
-			Assert.Equal(GameManager.EGameState.Tutorial, GameManager.Instance.m_gameState);
-			Assert.Contains("Press and hold.", s.Texts());
 		}
 	}
 

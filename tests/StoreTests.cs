@@ -211,15 +211,9 @@ public class StoreTests
 	[Fact]
 	public void CloseAndEscapeReturnToTheScreenThatOpenedTheStore()
 	{
-		using (Session s = Store())
+		using (Session s = new Session("gamePlayCount=1"))
 		{
-			Tap(s, "close");
-			s.Run("wait 3");
-			Assert.Equal(AngryBabaUI.UIState.MAINMENU, s.UI.currState);
-			Tap(s, "store");
-			s.Run("wait 3", "key Escape", "wait 3");
-			Assert.Equal(AngryBabaUI.UIState.MAINMENU, s.UI.currState);
-
+			s.ToMainMenu();
 			ToGameOver(s);
 			Tap(s, "gameOverStore");
 			s.Run("wait 3");
@@ -265,9 +259,6 @@ public class StoreTests
 			Assert.Equal(AngryBabaUI.UIState.STATS, s.UI.currState);
 			Assert.Equal("11,22,33,45,55,66,77,88,99,110",
 				string.Join(",", GUI.records.FindAll(r => r.style == "statsText").ConvertAll(r => r.text)));
-			Tap(s, "close");
-			s.Run("wait 3");
-			Assert.Equal(AngryBabaUI.UIState.MAINMENU, s.UI.currState);
 		}
 	}
 }

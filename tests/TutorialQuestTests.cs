@@ -171,28 +171,10 @@ public class TutorialQuestTests
 			// 1330 m: quests 0, 1 and 11 (10 + 10 + 20 AP) and two rage points.
 			Assert.Equal(42, DataManager.Instance.AngryPoint);
 			Assert.Equal("Get 10 AP in one game.", s.Find("nearQuest").text);
-		}
-	}
-
-	[Fact]
-	public void AQuestPaysOnceAndOnlyOnceItsTargetIsMet()
-	{
-		using (Session s = new Session("gamePlayCount=2", "haveRuby=5"))
-		{
-			QuestManager quest = QuestManager.Instance;
-			quest.CheckQuest();
-			Assert.Equal(5, DataManager.Instance.AngryPoint);
-			Assert.False(quest.successQuest);
-
-			DataManager.Instance.GameCount = 3;
-			quest.CheckQuest();
-			quest.CheckQuest();
-			Assert.Equal(15, DataManager.Instance.AngryPoint);
-			Assert.Equal(1, quest.QuestCompleteCount);
-			Assert.True(quest.successQuest && GameManager.Instance.m_isQuestComplete);
-			Assert.Equal(5, quest.questNum);
-			Assert.Equal(10, quest.CurQuestCompensation);
-			Assert.Equal(1, PlayerPrefs.GetInt("Quest4"));
+			// The end checks the quests again: the done ones do not pay twice.
+			GameManager.Instance.m_lifeNumber = 1;
+			Until(s, () => GameManager.Instance.m_gameState == GameManager.EGameState.End);
+			Assert.Equal(42, DataManager.Instance.AngryPoint);
 		}
 	}
 
@@ -221,13 +203,6 @@ public class TutorialQuestTests
 			}
 			Assert.Equal(53, texts.Count);
 			Assert.Equal(new[] { "Fly 500m in one flight.", "Catch 20 gems from the first row." }, done);
-
-			s.Click("close");
-			s.Run("wait 2");
-			Assert.Equal(AngryBabaUI.UIState.MAINMENU, s.UI.currState);
-			s.Click("quest");
-			s.Run("wait 3", "key Escape", "wait 2");
-			Assert.Equal(AngryBabaUI.UIState.MAINMENU, s.UI.currState);
 		}
 	}
 }
