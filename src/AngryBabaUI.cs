@@ -269,7 +269,7 @@ public class AngryBabaUI : MonoBehaviour {
 					openingAnimation();
 				}
 			}
-			else if(PunchManager.Instance.m_collisionState != PunchManager.ECollisionState.eSlow)
+			else if((currState == UIState.PLAY || currState == UIState.TUTORIAL) && PunchManager.Instance.m_collisionState != PunchManager.ECollisionState.eSlow)
 			{
 				if(currState == UIState.PLAY)
 					prevState = UIState.PLAY;

@@ -98,7 +98,7 @@ public class GameOverMenu : MonoBehaviour
 	public void startAnimation()
 	{
 		bAniPlay = true;
-		aniX = Screen.width;
+		aniX = 960f;
 	}
 
 	//4.측정결과 화면 애니메이션

@@ -110,15 +110,15 @@ public class PauseMenu : MonoBehaviour
 		{
 			// On resume the panel slides right until it reaches the screen edge, then control
 			// returns to the tutorial or the play menu.
-			if(aniX <= Screen.width)
+			if(aniX <= 960f)
 			{
 				aniX += aniSpd * Time.deltaTime / Time.timeScale;
 				rectGroup.x = Screen.width * (aniX / 960f);
 			}
 			
-			else if(aniX >= Screen.width)
+			else if(aniX >= 960f)
 			{
-				aniX = Screen.width;			
+				aniX = 960f;
 				rectGroup.x = Screen.width * (aniX / 960f);
 				bAniResume = false;
 				if(mainScript.prevState == AngryBabaUI.UIState.TUTORIAL)
@@ -142,7 +142,7 @@ public class PauseMenu : MonoBehaviour
 	public void startAnimation()
 	{
 		bAniPlay = true;
-		aniX = Screen.width;
+		aniX = 960f;
 	}
 
 	//PAUSE MENU 애니메이션

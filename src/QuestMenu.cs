@@ -98,7 +98,7 @@ public class QuestMenu : MonoBehaviour
 	public void startAnimation()
 	{
 		bAniPlay = true;
-		aniX = Screen.width;
+		aniX = 960f;
 	}
 
 	//7.퀘스트 화면 애니메이션
@@ -130,11 +130,11 @@ public class QuestMenu : MonoBehaviour
 			{
 				if(Input.GetTouch(0).position.x>rectGroup.x)
 				{
-					if(Input.GetTouch(0).position.y>rectGroup.y)
+					if(Screen.height-Input.GetTouch(0).position.y>rectGroup.y)
 					{
 						if(Input.GetTouch(0).position.x<rectGroup.x+rectGroup.width)
 						{
-							if(Input.GetTouch(0).position.y<rectGroup.y+rectGroup.height)
+							if(Screen.height-Input.GetTouch(0).position.y<rectGroup.y+rectGroup.height)
 							{
 								Vector2 deltaPos = Input.GetTouch(0).deltaPosition;
 								scrollPosition += -deltaPos * 0.2f;

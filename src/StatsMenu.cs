@@ -86,7 +86,7 @@ public class StatsMenu : MonoBehaviour
 	public void startAnimation()
 	{
 		bAniPlay = true;
-		aniX = Screen.width;
+		aniX = 960f;
 	}
 
 	//5.통계화면 애니메이션

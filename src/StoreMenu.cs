@@ -200,7 +200,7 @@ public class StoreMenu : MonoBehaviour
 	public void startAnimation()
 	{
 		bAniPlay = true;
-		aniX = Screen.width;
+		aniX = 960f;
 	}
 	
 	/// <summary>
@@ -307,8 +307,11 @@ public class StoreMenu : MonoBehaviour
 			// connection-failure popup is shown.
 			if(AndroidManager.Instance.CanInAppPurchase())
 			{
-				currPage = PAGE.CASH;
-				scrollPosition = Vector2.zero;
+				if(!bWaitPurchase && !bCompletePurchase)
+				{
+					currPage = PAGE.CASH;
+					scrollPosition = Vector2.zero;
+				}
 			}
 			else
 			{
@@ -394,9 +397,9 @@ public class StoreMenu : MonoBehaviour
 		{
 			if(Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
-				if(Input.GetTouch(0).position.x > rectGroup.x && Input.GetTouch(0).position.y > rectGroup.y)
+				if(Input.GetTouch(0).position.x > rectGroup.x && Screen.height - Input.GetTouch(0).position.y > rectGroup.y)
 				{
-					if(Input.GetTouch(0).position.x < rectGroup.x + rectGroup.width && Input.GetTouch(0).position.y < rectGroup.y + rectGroup.height)
+					if(Input.GetTouch(0).position.x < rectGroup.x + rectGroup.width && Screen.height - Input.GetTouch(0).position.y < rectGroup.y + rectGroup.height)
 					{
 						var delta = Input.GetTouch(0).deltaPosition;
 						scrollPosition += (-delta) * 0.2f;
@@ -849,8 +852,8 @@ public class StoreMenu : MonoBehaviour
 		
 		space[0] = Screen.width * 0.041666668f;
 		
-		// The cash page width counts three buy-button widths plus two gaps, not three card widths.
-		scrollLength = rectBtn.width*3 + space[0]*2;
+		// The cash page width counts three card widths plus two gaps.
+		scrollLength = rect.width*3 + space[0]*2;
 		if(rectScrollView.width < scrollLength)
 			scrollWidth = scrollLength;
 		else

@@ -13,7 +13,7 @@ public class UIEvviniaLogo : MonoBehaviour
     private bool m_isBGMPlay = false;
 
     public GameObject m_panelFadeInOut;
-    private Color m_padeColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    private Color m_padeColor = new Color(1.0f, 1.0f, 1.0f, 0.0f);
 
     private readonly float m_fadeInOutTime = 2.0f;
 

@@ -125,7 +125,7 @@ public class RunTests
 			s.Run("wait 1");
 			Assert.Equal(GameManager.EGameState.End, Game.m_gameState);
 			ClickBg(s, "resumeNormal");
-			s.Run("wait 3");
+			s.Run("wait 3", "key Escape", "wait 1");
 			Assert.Equal(AngryBabaUI.UIState.GAMEOVER, s.UI.currState);
 			s.Click("goMain");
 			s.Run("wait 2");
@@ -258,6 +258,17 @@ public class RunTests
 			Assert.DoesNotContain(" gem=", s.Show());
 			s.Run("click " + gem.Groups[1] + " " + gem.Groups[2]);
 			Assert.Equal(0, Data.AngryPoint);
+		}
+		// On a screen wider than the layout the panel slides as far and as fast.
+		using (Session s = new Session("gamePlayCount=1"))
+		{
+			Screen.SetResolution(1920, 1280, false);
+			s.ToMainMenu();
+			s.Click("play");
+			s.Run("wait 2", "key Escape", "wait 1");
+			Assert.Equal(GameManager.EGameState.Paues, Game.m_gameState);
+			s.Run("key Escape", "wait 1");
+			Assert.Equal(AngryBabaUI.UIState.PLAY, s.UI.currState);
 		}
 	}
 

@@ -51,7 +51,7 @@ public class StartTests
 	{
 		using (Session s = new Session())
 		{
-			s.Run("wait 5", "click 400 300", "wait 14", "click 400 300", "wait 2");
+			s.Run("wait 5", "key Escape", "click 400 300", "wait 14", "click 400 300", "wait 2");
 			Assert.Equal("introPage2", s.Find("intro").background);
 			s.Run("click 400 300", "wait 1.5");
 			Assert.Equal(AngryBabaUI.UIState.INTRO, s.UI.currState);
