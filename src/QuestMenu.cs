@@ -51,7 +51,7 @@ public class QuestMenu : MonoBehaviour
 		// The view shows 810x420 units. The content width is 810 times ceil(55/8)=7, which is 5670
 		// units, so each view page holds 8 quests.
 		scrollViewRect = CreateRect(new Rect(60f,160f,810f,420f));
-		scrollRect = CreateRect(new Rect(60f,160f,810f*UnityEngine.Mathf.Ceil(MaxQuest/8f),370f));
+		scrollRect = CreateRect(new Rect(60f,160f,810f*Mathf.Ceil(MaxQuest/8f),370f));
 
 
 		mainMenuObj = GameObject.Find("angryBabaUI");
@@ -193,9 +193,9 @@ public class QuestMenu : MonoBehaviour
 				}
 			}
 			// 퀘스트 달성(1)/미달성(0) 여부
-			int query = PlayerPrefs.GetInt("Quest"+i.ToString());
+			int questState = PlayerPrefs.GetInt("Quest"+i.ToString());
 			
-			if(query == 1)
+			if(questState == 1)
 			{
 				questIcon.normal.background = questComplete;
 			}
@@ -205,7 +205,7 @@ public class QuestMenu : MonoBehaviour
 			}
 				GUI.Label(IconRect,"", questIcon);
 			// questContents[1] styles completed quests.
-			GUI.Label(TextRect,QuestManager.Instance.GetQuestContent(i), questContents[query]);			
+			GUI.Label(TextRect,QuestManager.Instance.GetQuestContent(i), questContents[questState]);			
 
 		}
 
@@ -222,9 +222,9 @@ public class QuestMenu : MonoBehaviour
 
 	
 		// Completed count over the total, for example "12 / 55".
-		string query2 = QuestManager.Instance.QuestCompleteCount.ToString();
+		string completeCount = QuestManager.Instance.QuestCompleteCount.ToString();
 		GUI.Label(CreateRect(rectQuestState[0]), "", questReward);
-		GUI.Label(CreateRect(rectQuestState[1]), query2 + " / " + MaxQuest.ToString(), questContents[0]);
+		GUI.Label(CreateRect(rectQuestState[1]), completeCount + " / " + MaxQuest.ToString(), questContents[0]);
 
 		GUI.EndGroup();
 		
