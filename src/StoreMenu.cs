@@ -187,8 +187,7 @@ public class StoreMenu : MonoBehaviour
 		
 		if(currState == AngryBabaUI.UIState.STORE)
 		{
-			int num = DataManager.Instance.AngryPoint;
-			myMoneyTxt = num.ToString();
+			myMoneyTxt = DataManager.Instance.AngryPoint.ToString();
 			DrawStoreMenu();
 		}
 	}
@@ -673,7 +672,7 @@ public class StoreMenu : MonoBehaviour
 			SoundManager.Instance.PlayEffect(SoundManager.EEffect.UIClick);
 			// Skin 0 has no unlock step, so pressing it only changes the mode when it is not
 			// already selected.
-			if(currCharMode != 0)
+			if(currCharMode != (int)SKIN.BABA)
 			{
 				DataManager.Instance.CharMode = (int)SKIN.BABA;
 				// The current character object is destroyed after CharMode changes.
