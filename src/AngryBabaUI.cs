@@ -253,7 +253,7 @@ public class AngryBabaUI : MonoBehaviour {
 			{
 				SoundManager.Instance.PlayEffect(SoundManager.EEffect.Button);
 				openingAnimation();
-				System.GC.Collect();
+				GC.Collect();
 			}
 			else if(currState == UIState.STORE)
 			{
@@ -902,8 +902,7 @@ public class AngryBabaUI : MonoBehaviour {
 	void showScore()
 	{
 		// The number texture holds ten digit glyphs side by side, and a digit d uses u from 0.1*d
-		// with width 0.1. A score of 4052 takes the 10000 branch... no, the 1000 branch, drawing
-		// 4, 0, 5, 2 left to right.
+		// with width 0.1. A score of 4052 takes the 1000 branch, drawing 4, 0, 5, 2 left to right.
 		Texture2D number = Resources.Load("Textures/number") as Texture2D;
 		Rect scoreRect = CreateRect(rectScoreNum);
 		int scoreNum = GameManager.Instance.m_totalScore;
@@ -1221,8 +1220,6 @@ public class AngryBabaUI : MonoBehaviour {
 		GUI.EndGroup();
 		
 
-		int number = GameManager.Instance.m_strikeCount;
-		
 		//gray el
 		GUI.BeginGroup(CreateRect(new Rect(75.0f,
 		                                   274.0f - 140.0f/GameManager.Instance.m_maxAngryGuage 

@@ -29,8 +29,7 @@ public class CameraFade : MonoBehaviour {
 		alpha = Mathf.Clamp01(alpha);
 
 		GUI.skin = null;
-		Color newColor = new Color (GUI.color.r,GUI.color.g,GUI.color.b,alpha);
-		GUI.color = newColor;
+		GUI.color = new Color (GUI.color.r,GUI.color.g,GUI.color.b,alpha);
 		// A low depth draws this over GUI from scripts with higher depth.
 		GUI.depth = drawDepth;
 

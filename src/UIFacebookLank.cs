@@ -58,7 +58,7 @@ public class UIFacebookLank : MonoBehaviour
                 }
             }
 
-            GameObject uiFacebookLank = NGUITools.AddChild(GameObject.Find("Facebook Lank Panel"), Resources.Load("NGUI UI/Prefeb/Facebook Lank") as GameObject);
+            NGUITools.AddChild(GameObject.Find("Facebook Lank Panel"), Resources.Load("NGUI UI/Prefeb/Facebook Lank") as GameObject);
 
             for (int i = 0; i < userLank.Length; ++i)
             {
