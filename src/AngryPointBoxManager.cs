@@ -280,15 +280,15 @@ public class AngryPointBoxManager : MonoBehaviour
 		float y3 = Random.Range(150, 160);
 		
 		// 공 생성 위치 site
-		float xRay = Random.Range(0.017f, 0.022f);
+		float yRate = Random.Range(0.017f, 0.022f);
 		// With force 100: the lower row steps 9 in x and 1.7..2.2 in y; the top row steps 16 in x
 		// and 3.9..4.4 in y.
 		float xAdd1 = velocityX * 0.09f;
-		float yAdd1 = velocityX * xRay;
+		float yAdd1 = velocityX * yRate;
 		float xAdd2 = velocityX * 0.1f;
-		float yAdd2 = velocityX * xRay;
+		float yAdd2 = velocityX * yRate;
 		float xAdd3 = velocityX * 0.16f;
-		float yAdd3 = velocityX * (xRay + 0.022f);
+		float yAdd3 = velocityX * (yRate + 0.022f);
 		
 		// 위치 속도
 		Vector3 position = Vector3.zero;
