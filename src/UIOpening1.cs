@@ -13,7 +13,7 @@ public class UIOpening1 : MonoBehaviour
 
     private readonly float OpeningTime = 3.0f;
     private float m_time;
-    private Color m_padeColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    private Color m_fadeColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
     private readonly float m_fadeInOutTime = 2.0f;
 
@@ -57,31 +57,31 @@ public class UIOpening1 : MonoBehaviour
 
         NGUITools.SetActive(m_panelFadeInOut, true);
         // Fade-in from alpha 1 to 0 takes 1 second, since the rate is doubled.
-        m_padeColor.a -= Time.deltaTime / m_fadeInOutTime * 2.0f;
+        m_fadeColor.a -= Time.deltaTime / m_fadeInOutTime * 2.0f;
 
-        if (m_padeColor.a <= 0.0f)
+        if (m_fadeColor.a <= 0.0f)
         {
             updateSceneDelegate = UpdateSceneRun;
 
-            m_padeColor.a = 0.0f;
+            m_fadeColor.a = 0.0f;
             NGUITools.SetActive(m_panelFadeInOut, false);
         }
 
-        m_panelFadeInOut.renderer.material.color = m_padeColor;
+        m_panelFadeInOut.renderer.material.color = m_fadeColor;
     }
 
     void UpdateSceneFadeOut()
     {
         NGUITools.SetActive(m_panelFadeInOut, true);
-        m_padeColor.a += Time.deltaTime / m_fadeInOutTime * 2.0f;
+        m_fadeColor.a += Time.deltaTime / m_fadeInOutTime * 2.0f;
 
-        if (m_padeColor.a > 1.0f)
+        if (m_fadeColor.a > 1.0f)
         {
-            m_padeColor.a = 1.0f;
+            m_fadeColor.a = 1.0f;
             UIController.Instance.SwitchScene(UIController.EUIScene.Opening2);
         }
 
-        m_panelFadeInOut.renderer.material.color = m_padeColor;
+        m_panelFadeInOut.renderer.material.color = m_fadeColor;
     }
 
     void UpdateSceneRun()

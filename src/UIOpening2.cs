@@ -13,7 +13,7 @@ public class UIOpening2 : MonoBehaviour
 
     private readonly float OpeningTime = 3.0f;
     private float m_time;
-    private Color m_padeColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    private Color m_fadeColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
     private readonly float m_fadeInOutTime = 2.0f;
 
@@ -41,32 +41,32 @@ public class UIOpening2 : MonoBehaviour
         NGUITools.SetActive(m_panelFadeInOut, true);
         // Rate doubled, so the fade takes 1 second and the page shows for about 3 seconds between
         // fades.
-        m_padeColor.a -= Time.deltaTime / m_fadeInOutTime * 2.0f;
+        m_fadeColor.a -= Time.deltaTime / m_fadeInOutTime * 2.0f;
 
-        if (m_padeColor.a <= 0.0f)
+        if (m_fadeColor.a <= 0.0f)
         {
             updateSceneDelegate = UpdateSceneRun;
 
-            m_padeColor.a = 0.0f;
+            m_fadeColor.a = 0.0f;
             NGUITools.SetActive(m_panelFadeInOut, false);
         }
 
-        m_panelFadeInOut.renderer.material.color = m_padeColor;
+        m_panelFadeInOut.renderer.material.color = m_fadeColor;
     }
 
     void UpdateSceneFadeOut()
     {
         NGUITools.SetActive(m_panelFadeInOut, true);
-        m_padeColor.a += Time.deltaTime / m_fadeInOutTime * 2.0f;
+        m_fadeColor.a += Time.deltaTime / m_fadeInOutTime * 2.0f;
 
         // Keeps requesting Opening3 with alpha clamped at 1 until UIController unloads this page.
-        if (m_padeColor.a > 1.0f)
+        if (m_fadeColor.a > 1.0f)
         {
-            m_padeColor.a = 1.0f;
+            m_fadeColor.a = 1.0f;
             UIController.Instance.SwitchScene(UIController.EUIScene.Opening3);
         }
 
-        m_panelFadeInOut.renderer.material.color = m_padeColor;
+        m_panelFadeInOut.renderer.material.color = m_fadeColor;
     }
 
     void UpdateSceneRun()
