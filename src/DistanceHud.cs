@@ -24,7 +24,7 @@ public class DistanceHud : MonoBehaviour {
 	public float m_score;
 
 	public GameObject m_angryPoint;
-	float m_columSize;
+	float m_columnSize;
 	float m_rowSize;
 	Vector2 m_size;
 	Vector2 m_offset;
@@ -33,11 +33,11 @@ public class DistanceHud : MonoBehaviour {
 	void Start () 
 	{
 		m_gameManager = GameManager.Instance;
-		m_columSize = 10;
+		m_columnSize = 10;
 		m_rowSize = 1;
 		// The digit texture is a strip of 10 columns in one row, so each digit takes a 0.1-wide
 		// slice of the texture.
-		m_size = new Vector2(1/m_columSize, 1/m_rowSize);
+		m_size = new Vector2(1/m_columnSize, 1/m_rowSize);
 		m_offset = new Vector2(0,0);
 	}
 	
@@ -136,7 +136,7 @@ public class DistanceHud : MonoBehaviour {
 		}
 	
 		//숫자 배치
-		m_offset.x = (num % m_columSize) * m_size.x;
+		m_offset.x = (num % m_columnSize) * m_size.x;
 
 		spriteObject.renderer.material.mainTextureOffset = m_offset;
 		spriteObject.renderer.material.mainTextureScale = m_size;

@@ -27,7 +27,7 @@ public class TotalScoreHud : MonoBehaviour {
 	readonly string m_num7 = "number7";
 	readonly string m_num8 = "number8";
 	public float m_score;
-	float m_columSize;
+	float m_columnSize;
 	float m_rowSize;
 	Vector2 m_size;
 	Vector2 m_offset;
@@ -35,9 +35,9 @@ public class TotalScoreHud : MonoBehaviour {
 	void Start () 
 	{
 		m_gameManager = GameManager.Instance;
-		m_columSize = 10;
+		m_columnSize = 10;
 		m_rowSize = 1;
-		m_size = new Vector2(1/m_columSize, 1/m_rowSize);
+		m_size = new Vector2(1/m_columnSize, 1/m_rowSize);
 		m_offset = new Vector2(0,0);
 	}
 	
@@ -124,7 +124,7 @@ public class TotalScoreHud : MonoBehaviour {
 			num = ((int)(num*0.0000001f)) % 10;
 		}
 		//숫자 배치
-		m_offset.x = (num % m_columSize) * m_size.x;
+		m_offset.x = (num % m_columnSize) * m_size.x;
 		spriteObject.renderer.material.mainTextureOffset = m_offset;
 		spriteObject.renderer.material.mainTextureScale = m_size;
 	}

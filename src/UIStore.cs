@@ -36,7 +36,7 @@ public class UIStore : MonoBehaviour
     /// Stays true for the life of this component, so the lucky offer appears at most once per
     /// session even if several listed play counts are reached.
     /// </summary>
-    private bool _isShowLunckyInapp;
+    private bool _isShowLuckyInapp;
 	public void SetActivity(bool _state)
     {
         if ( _state )
@@ -88,7 +88,7 @@ public class UIStore : MonoBehaviour
 
             // Hidden on every entry so an offer shown earlier never reappears by itself.
             _luckyInappPopup.SetActive(false);
-            if ( !_isShowLunckyInapp )
+            if ( !_isShowLuckyInapp )
             {
                 // Offer appears only when the play count equals one of these values exactly, for
                 // example 25 or 30 but not 26.
@@ -124,7 +124,7 @@ public class UIStore : MonoBehaviour
                     case 700:
                     case 705:
                         _luckyInappPopup.SetActive(true);
-                        _isShowLunckyInapp = true;
+                        _isShowLuckyInapp = true;
                         break;
                 }
             }
